@@ -24,7 +24,7 @@ namespace Plugins.AutoDeskInventor
             return application.ProcessName.Equals("Inventor", StringComparison.OrdinalIgnoreCase);
         }
 
-        DocumentInfo GetDocumentInfo()
+        protected override DocumentInfo GetDocumentInfo()
         {
             object application = null;
 
