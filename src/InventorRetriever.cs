@@ -27,13 +27,14 @@ namespace Plugins.AutoDeskInventor
         protected override DocumentInfo GetDocumentInfo()
         {
             object application = null;
+            object activeDocument = null;
 
             try
             {
                 // Obtains the running Inventor application object; every COM call below depends on
                 // it.
                 application = ReflectionTypeUtility.CreateType("Inventor.Application", null, null);
-                object activeDocument = application.GetType().InvokeMember("ActiveDocument", System.Reflection.BindingFlags.GetProperty, null, application, null);
+                activeDocument = application.GetType().InvokeMember("ActiveDocument", System.Reflection.BindingFlags.GetProperty, null, application, null);
                 string filePath = (string)activeDocument.GetType().InvokeMember("FullFileName", System.Reflection.BindingFlags.GetProperty, null, activeDocument, null);
 
                 // An empty or whitespace path yields null, so unsaved documents are never
@@ -50,8 +51,9 @@ namespace Plugins.AutoDeskInventor
             }
             finally
             {
-                // Only the application object is released; it stays null if creating it threw, so
-                // the guard skips the release.
+                // Each object stays null if obtaining it threw, so its guard skips the release.
+                if (activeDocument != null)
+                    Marshal.ReleaseComObject(activeDocument);
                 if (application != null)
                     Marshal.ReleaseComObject(application);
             }

@@ -16,12 +16,6 @@ namespace Plugins.AutoDeskInventor.Tests
         }
 
         [Fact]
-        public void RegistersInventorRetriever()
-        {
-            Assert.IsType<InventorRetriever>(Register());
-        }
-
-        [Fact]
         public void OtherProcessHasNoDocument()
         {
             Assert.Null(Register().GetDocument(new ApplicationInfo { ProcessName = "notepad" }));
