@@ -3,7 +3,7 @@ using ManicTime.Client.Tracker.EventTracking.Publishers.ApplicationTracking;
 
 namespace Plugins.AutoDeskInventor
 {
-    [PluginAttribute]
+    [Plugin]
     public class PluginRegistrator
     {
         public PluginRegistrator(IServiceRegistry serviceRegistry)
